@@ -123,7 +123,7 @@ public class ChooseScript : MonoBehaviour {
 			for (int i = 12; i < 16; i++) {btnAry[i].gameObject.SetActive(false);}
 		}
 		else {
-			for (int i = 14; i < 18; i++) {btnAry[i].gameObject.SetActive(false);}
+			for (int i = 12; i < 16; i++) {btnAry[i].gameObject.SetActive(false);}
 		}
 		for (int i = 8; i < 12; i++) {btnAry[i].gameObject.SetActive(true);}
 		menuIm.GetComponent<Image>().sprite = Resources.Load<Sprite>("menu0");

@@ -177,6 +177,7 @@ public class MainPlay : MonoBehaviour {
 	/// </summary>
 	void createBuyableDecisions()
 	{
+		DecisionToBuy.resetDecisionNumbers();//numbers start at 0 in every match
 		//democrat
 		democrateBuyableDecisions = new List<DecisionToBuy>();
 		republicanBuyableDecisions = new List<DecisionToBuy>();
@@ -807,7 +808,7 @@ public class MainPlay : MonoBehaviour {
 				}
 			} else if(scode[i].change < 0){
 				if (scode [i].change * -1 > scode [i].floaters) {
-					scode [i].democrate -= scode [i].floaters;
+					scode [i].democrate += scode [i].floaters;
 					scode [i].floaters = 0.0;
 				} else {
 					scode [i].democrate -= scode [i].change;
@@ -1291,7 +1292,7 @@ public class MainPlay : MonoBehaviour {
 				scode [u].democrate = 60;
 				scode [u].republican = 38;
 			}
-			if (scode [u].name == "Washington DC") {
+			if (scode [u].name == "Washington D.C") {
 				scode [u].democrate = 92;
 				scode [u].republican = 6;
 			}
@@ -1323,7 +1324,7 @@ public class MainPlay : MonoBehaviour {
 				scode [u].democrate = 41;
 				scode [u].republican = 56;
 			}
-			if (scode [u].name == "Kentuchy") {
+			if (scode [u].name == "Kentucky") {
 				scode [u].democrate = 41;
 				scode [u].republican = 56;
 			}
@@ -1347,7 +1348,7 @@ public class MainPlay : MonoBehaviour {
 				scode [u].democrate = 41;
 				scode [u].republican = 56;
 			}
-			if (scode [u].name == "New Jersy") {
+			if (scode [u].name == "New Jersey") {
 				scode [u].democrate = 57;
 				scode [u].republican = 41;
 			}

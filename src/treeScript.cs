@@ -17,7 +17,8 @@ public class treeScript : MonoBehaviour {
     void Start() {
         bf = new BinaryFormatter();
         bf.Binder = new StateBinder();
-        // FileMode.Open throws when no save file exists, so Start stops before deserializing.
+        // With no save file there is nothing to load.
+        if (!File.Exists(Application.persistentDataPath + "/CurrentGame.dat")) return;
         file = File.Open(Application.persistentDataPath + "/CurrentGame.dat", FileMode.Open);
 
         try1 = (state)bf.Deserialize(file);
