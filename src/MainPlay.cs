@@ -1258,7 +1258,7 @@ public class MainPlay : MonoBehaviour {
 		}
 		if (updateUI) {
 			//calc electors voted
-			stateInfoCanvas.GetComponentsInChildren<Text> () [1].text = string.Format ("Democrate: {0}, {2}: {1}", demoElectors, repElectors, tmpname);
+			stateInfoCanvas.GetComponentsInChildren<Text> (true) [1].text = string.Format ("Democrate: {0}, {2}: {1}", demoElectors, repElectors, tmpname);
 		}
 	}
 

@@ -162,6 +162,7 @@ public class GameTests
 		Match(HumanRepublican);
 		Match(HumanRepublican);
 		UiManager.player1.money = 100000;
+		States().ForEach(s => s.republican = s.democrate);
 		var before = States().ToDictionary(s => s.name, s => (s.republican, s.democrate, s.floaters, s.change));
 		Do("Decisions", "Rep1", "Apply");
 		Assert.Contains("Money: 93000", Stage.Screen());
@@ -170,7 +171,9 @@ public class GameTests
 		Assert.Equal(4, moved.Count);
 		Assert.All(moved, s => Assert.Equal((before[s.name].republican + 7, before[s.name].democrate - 2, before[s.name].floaters - 1, before[s.name].change + 1), (s.republican, s.democrate, s.floaters, s.change)));
 		Assert.Contains("[Rep1 locked]", Buttons());
-		Do("RepTree2");
+		Do("Back");
+		Assert.Contains("Democrate: 0, Repbulican: " + moved.Sum(s => s.electors), Stage.Screen());
+		Do("Decisions", "RepTree2");
 		Assert.DoesNotContain("[Rep9]", Buttons());
 		Do("RepTree1", "Rep2", "Apply", "RepTree2");
 		Assert.Contains("[Rep9]", Buttons());

@@ -48,18 +48,21 @@ namespace UnityEngine
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
 
 		// Self first, then the children depth-first in order, active objects only.
-		public T[] GetComponentsInChildren<T>()
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+
+		// With includeInactive, inactive objects are searched too.
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			List<T> found = new List<T>();
-			if (activeInHierarchy) Collect(found);
+			if (includeInactive || activeInHierarchy) Collect(found, includeInactive);
 			return found.ToArray();
 		}
 
-		void Collect<T>(List<T> found)
+		void Collect<T>(List<T> found, bool includeInactive)
 		{
 			found.AddRange(components.OfType<T>());
 			foreach (GameObject child in children)
-				if (child.activeSelf) child.Collect(found);
+				if (includeInactive || child.activeSelf) child.Collect(found, includeInactive);
 		}
 
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
