@@ -189,7 +189,7 @@ public class MainPlay : MonoBehaviour {
 		for (int i = 0; i < 51; i++) {
 			if (scode [i].republican > scode [i].democrate && scode [i].republican > scode [i].floaters) {
 				RepEffect.Add (scode [i].name);
-			} else if (scode [i].republican > scode [i].floaters) {
+			} else if (scode [i].democrate > scode [i].floaters) {
 				DemEffect.Add (scode [i].name);
 			} else {
 				NeutEffect.Add (scode [i].name);
@@ -791,7 +791,7 @@ public class MainPlay : MonoBehaviour {
 		for (i = 0; i < 51; i++) {//50 states + Dc
 			if (scode [i].republican > scode [i].democrate && scode [i].republican > scode [i].floaters) {
 				RepEffect.Add (scode [i].name);//states that are known to be repuclican\ are stored
-			} else if (scode [i].republican > scode [i].floaters) {
+			} else if (scode [i].democrate > scode [i].floaters) {
 				DemEffect.Add (scode [i].name);//states that are known to be Democrat are stored
 			} else {
 				NeutEffect.Add (scode [i].name);//the remaining states
@@ -831,7 +831,7 @@ public class MainPlay : MonoBehaviour {
 			WinnerR.enabled = true;
 			endButs [0].enabled = false;
 			endButs [1].enabled = false;
-			if (demEl > 270) {
+			if (demEl >= 270) {
 				winn.enabled = true;
 				Sprite sp1 = Resources.Load<Sprite> ("demwin");
 				if (!UiManager.gameMode) {
@@ -846,7 +846,7 @@ public class MainPlay : MonoBehaviour {
 					winn.sprite = sp1;
 				}
 				winn.sprite = sp1;
-			} else if (repEl > 270) {
+			} else if (repEl >= 270) {
 				string tmpname="REPBULICAN";
 				if (!UiManager.gameMode) {
 					winn.enabled = true;
@@ -949,7 +949,7 @@ public class MainPlay : MonoBehaviour {
 
 	IEnumerator incraseBackgroundMusic(float time){
 		yield return new WaitForSeconds(time);
-		ama.backgroundAudio.volume = PlayerPrefs.GetFloat("Sound", .5f);
+		ama.backgroundAudio.volume = PlayerPrefs.GetFloat("Volume", .5f);
 	}
 
 	/// <summary>
@@ -971,7 +971,7 @@ public class MainPlay : MonoBehaviour {
 		//if decission has a soundeffect it will be played.
 		if (enoughMoneyForDecisionUpdated && selectedDecisionToBuy.SoundEffect != null)
 		{
-			ama.backgroundAudio.volume = PlayerPrefs.GetFloat("Sound",.5f) / 2f;
+			ama.backgroundAudio.volume = PlayerPrefs.GetFloat("Volume",.5f) / 2f;
 			selectedDecisionToBuy.SoundEffect.volume = PlayerPrefs.GetFloat("Sound",.5f);
 			selectedDecisionToBuy.SoundEffect.Play();
 			StartCoroutine(incraseBackgroundMusic(selectedDecisionToBuy.SoundEffect.clip.length));
@@ -988,9 +988,9 @@ public class MainPlay : MonoBehaviour {
 						int[] requireDecisionsNeededToEnableDecision = selectedDecisionToBuy.RequiredToEnableDecisionsNumbers [i];
 						bool requierementMet = false;
 						foreach (int needed in requireDecisionsNeededToEnableDecision) {
-							if (democrateDecisionsMade.Find (check => check.DecisionNumber == needed) != null) {
+							if (selectedDecisionToBuy.IsRepublicDecision == false && democrateDecisionsMade.Find (check => check.DecisionNumber == needed) != null) {
 								requierementMet = true;
-							} else if (republicanDecisionsMade.Find (check => check.DecisionNumber == needed) != null) {
+							} else if (selectedDecisionToBuy.IsRepublicDecision == true && republicanDecisionsMade.Find (check => check.DecisionNumber == needed) != null) {
 								requierementMet = true;
 							} else {
 								requierementMet = false;

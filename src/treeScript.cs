@@ -21,8 +21,8 @@ public class treeScript : MonoBehaviour {
         if (!File.Exists(Application.persistentDataPath + "/CurrentGame.dat")) return;
         file = File.Open(Application.persistentDataPath + "/CurrentGame.dat", FileMode.Open);
 
-        try1 = (state)bf.Deserialize(file);
-        file.Close();
+        try { try1 = (state)bf.Deserialize(file); }
+        finally { file.Close(); }
     }
 
     // Update is called once per frame

@@ -161,6 +161,7 @@ public class GameTests
 	{
 		Match(HumanRepublican);
 		Match(HumanRepublican);
+		Do("EndTurn", "Decisions", "Dem2", "Apply", "Back", "EndTurn");//the other side's decision 1 is no requirement of Rep9
 		UiManager.player1.money = 100000;
 		States().ForEach(s => s.republican = s.democrate);
 		var before = States().ToDictionary(s => s.name, s => (s.republican, s.democrate, s.floaters, s.change));
