@@ -79,7 +79,7 @@ public class MainPlay : MonoBehaviour {
 		string tagRepCan = "RepCan{0}";//generic template
 		string tagDemCan = "DemCan{0}";//generic template
 
-		//Note: C# for loop will start at 1, look for a string with template DEMOCRAT_BUTTON_TEMPLATE plugging 1 then 2 then 3 to 15 into the formatter, cast it to a button and add it to the list.
+		//Note: C# for loop will start at 1, look for a string with template tagDem plugging 1 then 2 then 3 to 15 into the formatter, cast it to a button and add it to the list.
 		for (int i = 1; i <= 15; i++) {//This way we do not have to define each button seperatly
 			btnDemDecisions.Add(GameObject.FindGameObjectWithTag(string.Format(tagDem, i)).GetComponent<Button>());
 			btnRepDecisions.Add(GameObject.FindGameObjectWithTag(string.Format(tagRep, i)).GetComponent<Button>());
@@ -847,7 +847,6 @@ public class MainPlay : MonoBehaviour {
 				}
 				winn.sprite = sp1;
 			} else if (repEl >= 270) {
-				string tmpname="REPBULICAN";
 				if (!UiManager.gameMode) {
 					winn.enabled = true;
 					WinnerR.text = "Aliens:  \n\n" + repEl + " electors" ;
