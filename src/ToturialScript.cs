@@ -9,7 +9,6 @@ using UnityEngine.SceneManagement;
 public class ToturialScript : MonoBehaviour {
     Image Totur;
     int i;
-    private Sprite temp1;
     // Use this for initialization
     void Start () {
         Totur = GameObject.FindGameObjectWithTag("Toturial").GetComponent<Image>();
@@ -29,8 +28,7 @@ public class ToturialScript : MonoBehaviour {
         i++;
             // The sprite is looked up by the index as text, so moving from slide 1 loads the
             // Resources asset "2".
-            temp1 = Resources.Load<Sprite>("" + i);
-            Totur.sprite = temp1;
+            Totur.sprite = Resources.Load<Sprite>("" + i);
         }else if (i >= 13)
         {
             SceneManager.LoadSceneAsync("MenuScene");
@@ -42,8 +40,7 @@ public class ToturialScript : MonoBehaviour {
         if (i > 1)
         { 
         i--;
-            temp1 = Resources.Load<Sprite>("" + i);
-            Totur.sprite = temp1;
+            Totur.sprite = Resources.Load<Sprite>("" + i);
         }
     }
 
