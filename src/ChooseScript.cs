@@ -118,13 +118,8 @@ public class ChooseScript : MonoBehaviour {
     }
     public void back3()
     {
-		// Clears the current page's buttons and shows the opponent page again.
-		if (UiManager.gameMode) {
-			for (int i = 12; i < 16; i++) {btnAry[i].gameObject.SetActive(false);}
-		}
-		else {
-			for (int i = 12; i < 16; i++) {btnAry[i].gameObject.SetActive(false);}
-		}
+		// Clears the mode page's buttons, shown in either mode, and shows the opponent page again.
+		for (int i = 12; i < 16; i++) {btnAry[i].gameObject.SetActive(false);}
 		for (int i = 8; i < 12; i++) {btnAry[i].gameObject.SetActive(true);}
 		menuIm.GetComponent<Image>().sprite = Resources.Load<Sprite>("menu0");
 
